@@ -76,15 +76,15 @@ namespace YukaTests
 		{
 			var player = new PlayerBase();
 			player.Attach(new EvaluateExpert(), false, 7, 16);
-			var gc = Games.Play(new CheckAccureDiscs(), "f5");
-			player.StartThinking(gc);
+			// Level 7 takes seconds on this position when it is not stopped.
+			player.StartThinking(Games.Play(new CheckAccureDiscs(), Games.Midgame));
 
 			var search = new Thread(player.Think);
 			search.Start();
 			Thread.Sleep(300);
 			Assert.True(search.IsAlive);
 			player.ForceBreak = true;
-			Assert.True(search.Join(5000));
+			Assert.True(search.Join(1000));
 		}
 	}
 }
