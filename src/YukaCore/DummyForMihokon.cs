@@ -50,7 +50,7 @@ namespace YukaCore
 					int spacePlace = me.SpaceTable(i);
 					// 指した場合
 					if(me.Reverse(spacePlace) != 0) {
-						int score = MihokonEnemyTurn(depth - 1, lc);
+						int score = me.MihokonEnemyTurn(depth - 1, lc);
 						if(score > value) {
 							value = score;
 						}
@@ -107,12 +107,13 @@ namespace YukaCore
 				}
 			}
 
+			DummyForMihokon me = this;
 			if(bestMove != 0) {
-				EvaluateBase me = NewCopy();
+				me = (DummyForMihokon)NewCopy();
 				me.Reverse(bestMove);
 			}
 
-			return MihokonMax(depth - 1, lc);
+			return me.MihokonMax(depth - 1, lc);
 		}
 
 		#region 評価関数

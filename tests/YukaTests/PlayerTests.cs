@@ -86,5 +86,18 @@ namespace YukaTests
 			player.ForceBreak = true;
 			Assert.True(search.Join(1000));
 		}
+
+		// Black to move. Level 1 looks at each move and White's reply that flips the most, then
+		// scores Black's disc margin (no edge, corner or fixed disc is involved):
+		//   c3, e3, c5 flip 1 and leave White a 2-disc reply: 4 : 6, -2
+		//   c4 flips 3 (d4, e4, d5) and White's best, f3, flips 2: 6 : 4, +2
+		[Fact]
+		public void MihokonKeepsTheMoveItsSearchScoresBest()
+		{
+			var position = Games.Play(new GameContext(), "e6 f4 g3 c6");
+			var player = Think(new DummyForMihokon(), 1, 0, position);
+
+			Assert.Equal(Games.Square("c4"), player.GetMove());
+		}
 	}
 }
