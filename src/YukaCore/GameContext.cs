@@ -187,19 +187,23 @@ namespace YukaCore {
 		/// </summary>
 		/// <returns>ひっくり返した石の数</returns>
 		public int FastReverse(int move) {
-			int status = CountReverse(move);
-			if(status == 0) {
+			if(board[move] != pEmpty) {
 				return 0;
 			}
-			byte enemy = Enemy;
+			int status = 0;
 			for(int i = 0; i < 8; ++i) {
 				int direction = DirectionTable[i];
 				int pointer = move + direction;
 				for(int n = CountFlips(move, turn, direction); n > 0; --n) {
 					board[pointer] = turn;
 					pointer += direction;
+					++status;
 				}
 			}
+			if(status == 0) {
+				return 0;
+			}
+			byte enemy = Enemy;
 			board[move] = turn;
 			counts[turn] += status + 1;
 			counts[enemy] -= status;

@@ -5,6 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using WinYukaSharp;
+using YukaCore;
 
 namespace YukaTests
 {
@@ -73,9 +74,9 @@ namespace YukaTests
 
 		public static void Click(MainWindow win, string square)
 		{
-			int row = square[1] - '1', col = square[0] - 'a';
-			win.winControl.innerBoard_Click(win.innerBoard,
-				new MouseEventArgs(MouseButtons.Left, 1, col * 64 + 20, row * 56 + 20, 0));
+			int move = Games.Square(square);
+			win.winControl.innerBoard_Click(win.innerBoard, new MouseEventArgs(MouseButtons.Left, 1,
+				GameContext.Col(move) * 64 + 20, GameContext.Row(move) * 56 + 20, 0));
 		}
 
 		/// <summary>Clicks each move and waits until the next player is prompted.</summary>
