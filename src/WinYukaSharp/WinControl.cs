@@ -420,7 +420,7 @@ namespace WinYukaSharp {
         public void buttonFwd2End_Click() {
             if (appState == AppState.Reviewing) {
                 // Jumps straight to the stored end position instead of replaying each move.
-                graphicsGC.CopyFromGC(advancedGC);
+                graphicsGC.CopyFrom(advancedGC);
                 graphicsGC.DrawToBuffer(true, false);
                 graphicsGC.DrawBoard();
                 DoAfterReviewingDone();

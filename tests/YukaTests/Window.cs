@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
+using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -93,6 +94,20 @@ namespace YukaTests
 		public static string Board(MainWindow win)
 		{
 			return string.Join("/", win.winControl.graphicsGC.BoardPrint());
+		}
+
+		/// <summary>The colour inside the top-left corner of each tile drawn, teal for a fixed disc.</summary>
+		public static string Tiles(MainWindow win)
+		{
+			using (var image = new Bitmap(win.innerBoard.Image))
+			{
+				var tiles = new string[64];
+				for (int i = 0; i < 64; i++)
+				{
+					tiles[i] = image.GetPixel(i % 8 * 64 + 1, i / 8 * 56 + 1).Name;
+				}
+				return string.Join(" ", tiles);
+			}
 		}
 	}
 }

@@ -153,6 +153,7 @@ namespace YukaTests
 				PlayComputerGame(win);
 				var gc = win.winControl.graphicsGC;
 				string end = Window.Board(win);
+				string endTiles = Window.Tiles(win);
 				int endSpaces = gc.SpaceCount;
 
 				win.winControl.buttonBack2Begin_Click();
@@ -172,10 +173,12 @@ namespace YukaTests
 				}
 				Assert.Equal(endSpaces, gc.SpaceCount);
 				Assert.Equal(end, Window.Board(win));
+				Assert.Equal(endTiles, Window.Tiles(win));
 
 				win.winControl.buttonBack2Begin_Click();
 				win.winControl.buttonFwd2End_Click();
 				Assert.Equal(end, Window.Board(win));
+				Assert.Equal(endTiles, Window.Tiles(win));
 				Assert.False(win.buttonFwd2End.Enabled);
 			});
 		}
