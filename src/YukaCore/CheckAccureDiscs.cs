@@ -145,6 +145,10 @@ namespace YukaCore
 			// Corner runs are marked before CheckFixed, so discs anchored by a new corner already
 			// count as fixed neighbours.
 			int status = FastReverse(move);
+			// An illegal move changes nothing here either, so a search can try the next square.
+			if(status == 0) {
+				return status;
+			}
 			// ここから 反発力チェック
 			switch(move) {
 				case 10:
@@ -193,13 +197,16 @@ namespace YukaCore
 
 				if(isUnRev * isUnRev2 == 1) {
 					unRevFlags[move] |= unReversible[i];
+					CheckFixed(move);
 
 					for(pointer = move - dirPos; board[pointer] != 3; pointer -= dirPos) {	// 番兵
 						unRevFlags[pointer] |= unReversible[i];
+						CheckFixed(pointer);
 					}
 
 					for(pointer = move + dirPos; board[pointer] != 3; pointer += dirPos) {	// 番兵
 						unRevFlags[pointer] |= unReversible[i];
+						CheckFixed(pointer);
 					}
 				}
 			}

@@ -78,6 +78,12 @@ namespace YukaTests
 			Assert.Equal(2, gc.Turn);
 			Assert.Equal(59, gc.SpaceCount);
 			Assert.Equal(4, gc.Counts(1));
+
+			// h5 is no move for White, and g6 stays open to a black h5 along h5-e8.
+			var checker = Games.Play(new CheckAccureDiscs(), "f5 f6 e6 f4 g7 f7 g6 h8 e8 d6 h7 h6 f3 g8 c5");
+			Assert.Equal(0, checker.Reverse(Games.Square("h5")));
+			checker.CountAccure();
+			Assert.Equal(5, checker.fixedDiscs[2]);
 		}
 
 		[Fact]
@@ -111,6 +117,17 @@ namespace YukaTests
 			built.CountAccure();
 			Assert.True(played.fixedDiscs[1] > 0);
 			Assert.Equal(played.fixedDiscs, built.fixedDiscs);
+		}
+
+		// Black's h2 fills row 2. b2, c2 and d2 rest on the fixed a1-e1 above them, so they are
+		// fixed too; e2 is not, as f1 above it is white.
+		[Fact]
+		public void MoveThatFillsALineFixesTheDiscsOnItThatRestOnFixedNeighbours()
+		{
+			var gc = Games.Play(new CheckAccureDiscs(), "d3 e3 f6 c3 e2 f1 d2 f3 g2 c2 d1 g3 b2 c1 b1 h3 f2 a2 a1 d6 e1 f5 b3 a3 h2");
+			gc.CountAccure();
+			Assert.Equal(8, gc.fixedDiscs[1]);
+			Assert.Equal(0, gc.fixedDiscs[2]);
 		}
 	}
 }
