@@ -107,10 +107,10 @@ namespace YukaCore
 				}
 			}
 
-			DummyForMihokon me = this;
-			if(bestMove != 0) {
-				me = (DummyForMihokon)NewCopy();
-				me.Reverse(bestMove);
+			DummyForMihokon me = (DummyForMihokon)NewCopy();
+			// A reply that flips nothing is no move, so the opponent passes.
+			if(bestMove == 0 || me.Reverse(bestMove) == 0) {
+				me.Pass();
 			}
 
 			return me.MihokonMax(depth - 1, lc);

@@ -91,13 +91,17 @@ namespace YukaTests
 		// scores Black's disc margin (no edge, corner or fixed disc is involved):
 		//   c3, e3, c5 flip 1 and leave White a 2-disc reply: 4 : 6, -2
 		//   c4 flips 3 (d4, e4, d5) and White's best, f3, flips 2: 6 : 4, +2
-		[Fact]
-		public void MihokonKeepsTheMoveItsSearchScoresBest()
+		// White to move after the second line: c1 leaves Black no reply, so Black passes and
+		// White scores 4 : 8 with a1 open behind Black's b2, -4 + (2 << 7) = +252, its best.
+		[Theory]
+		[InlineData("e6 f4 g3 c6", "c4")]
+		[InlineData("d3 c3 e6 d2 d1 e1 b2", "c1")]
+		public void MihokonKeepsTheMoveItsSearchScoresBest(string moves, string best)
 		{
-			var position = Games.Play(new GameContext(), "e6 f4 g3 c6");
+			var position = Games.Play(new GameContext(), moves);
 			var player = Think(new DummyForMihokon(), 1, 0, position);
 
-			Assert.Equal(Games.Square("c4"), player.GetMove());
+			Assert.Equal(Games.Square(best), player.GetMove());
 		}
 	}
 }
