@@ -84,6 +84,8 @@ namespace WinYukaSharp
             int py = 28;
             g[1].DrawLine(Pens.White, px - 3, py - 3, px + 3, py + 3);
             g[1].DrawLine(Pens.White, px + 3, py - 3, px - 3, py + 3);
+            for (int i = 0; i < 6; i++)
+                g[i].Dispose();
         }
 
         public override void Init()

@@ -239,10 +239,11 @@ namespace WinYukaSharp {
         }
 
         public void buttonOK_Click() {
-            // LateInit chooses start and current again from the radio buttons, so this only
+            // Restart first, so a running search is asked to stop through the player that runs
+            // it. LateInit chooses start and current again from the radio buttons, so this only
             // matters until then.
-            current = start;
             Restart();
+            current = start;
         }
         
         private void Restart(){
@@ -265,7 +266,7 @@ namespace WinYukaSharp {
 
 		// 好きな場所をクリックした時にその座標を取得して判定
         public void innerBoard_Click(object sender, EventArgs e) { 
-            if (!current.IsHuman) { return; }
+            if (!current.IsHuman || appState != AppState.WaitingHumanClick) { return; }
             MouseEventArgs me = (MouseEventArgs)e;
             // Cells are 64 pixels wide and 56 high, and Move takes the row first. For example, a
             // click at (130, 120) gives column 2, row 2.
@@ -273,8 +274,8 @@ namespace WinYukaSharp {
             int posn = GameContext.Move(me.Location.Y / 56, unit);
             
             if (graphicsGC.Feasible(posn)) {
-                // A human click can only arrive while the worker runs if the computer's search is
-                // still going. Any other state then is treated as fatal.
+                // Clicks are taken only while a human is asked to move, and no search runs then.
+                // A busy worker in any state but WaitingComputerDone is treated as fatal.
                 if (win.backgroundWorker.IsBusy) {
                     current.ForceBreak = true;
                     if (appState != AppState.WaitingComputerDone) {

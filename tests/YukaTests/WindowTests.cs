@@ -55,10 +55,13 @@ namespace YukaTests
 
 				Window.Click(win, "f5");
 				Assert.Equal(opening, Window.Board(win));
+				// A second click while f5 is animated is not taken.
+				Window.Click(win, "e6");
 				Window.Until(win, () => win.textBox.Text.EndsWith("○| あなたの番です。"));
 				Assert.Equal(1, win.winControl.graphicsGC.Board(Games.Square("e5")));
+				Assert.Equal(0, win.winControl.graphicsGC.Board(Games.Square("e6")));
 				Assert.Equal(4, win.winControl.graphicsGC.Counts(1));
-				Assert.StartsWith("●| f5\r\n", win.textBox.Text);
+				Assert.Equal("●| f5\r\n○| あなたの番です。", win.textBox.Text);
 				Assert.Contains("・・・●●●・・", win.textBox4log.Text);
 			});
 		}
@@ -194,6 +197,15 @@ namespace YukaTests
 				Window.Until(win, () => win.winControl.current.leaves > 0);
 				Assert.True(win.backgroundWorker.IsBusy);
 
+				// OK asks 結花7, who is searching, to stop, and a click before the restart is not taken.
+				win.winControl.buttonOK_Click();
+				Assert.True(win.winControl.settingB.ForceBreak);
+				Window.Click(win, "f6");
+				Window.Until(win, () => win.textBox.Text == "●| あなたの番です。");
+
+				Window.Click(win, "f5");
+				Window.Until(win, () => win.winControl.current.leaves > 0);
+				Assert.True(win.backgroundWorker.IsBusy);
 				win.winControl.buttonResign_Click();
 				Window.Until(win, () => win.textBox.Text == "●| あなたの番です。");
 				Assert.Equal(60, win.winControl.graphicsGC.SpaceCount);
