@@ -270,8 +270,8 @@ namespace WinYukaSharp {
             MouseEventArgs me = (MouseEventArgs)e;
             // Cells are 64 pixels wide and 56 high, and Move takes the row first. For example, a
             // click at (130, 120) gives column 2, row 2.
-            int unit = me.Location.X / 64;
-            int posn = GameContext.Move(me.Location.Y / 56, unit);
+            int unit = me.Location.X / GraphicsBoard.pixMapSizeH;
+            int posn = GameContext.Move(me.Location.Y / GraphicsBoard.pixMapSizeV, unit);
             
             if (graphicsGC.Feasible(posn)) {
                 // Clicks are taken only while a human is asked to move, and no search runs then.

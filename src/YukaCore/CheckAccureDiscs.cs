@@ -87,7 +87,7 @@ namespace YukaCore
 			// The mask is taken from the cell next to the corner and copied to all six inner cells
 			// of that edge.
 			for(i = 0; i < 8; ++i) {
-				if(board[pointer + DirectionTable[i]] == 3) {
+				if(board[pointer + DirectionTable[i]] == pWall) {
 					r |= unReversible[i];
 				}
 			}
@@ -105,7 +105,7 @@ namespace YukaCore
 		/// </summary>
 		private void CheckFixed(int move) {
 			// すでに"Fixed"になっているか、空きマスだったら“何もしない”。
-			if(board[move] == 0 || IsFixed(move)) {
+			if(board[move] == pEmpty || IsFixed(move)) {
 				return;
 			}
 
@@ -177,9 +177,9 @@ namespace YukaCore
 
 				isUnRev = 1;
 				// 左側スキャン
-				for(pointer = move + dirPos; board[pointer] != 3; pointer += dirPos) {	// 番兵
+				for(pointer = move + dirPos; board[pointer] != pWall; pointer += dirPos) {	// 番兵
 					CheckFixed(pointer);
-					if(board[pointer] == 0) {
+					if(board[pointer] == pEmpty) {
 						isUnRev = 0;
 						break;
 					}
@@ -187,9 +187,9 @@ namespace YukaCore
 
 				isUnRev2 = 1;
 				// 右側スキャン
-				for(pointer = move - dirPos; board[pointer] != 3; pointer -= dirPos) {	// 番兵
+				for(pointer = move - dirPos; board[pointer] != pWall; pointer -= dirPos) {	// 番兵
 					CheckFixed(pointer);
-					if(board[pointer] == 0) {
+					if(board[pointer] == pEmpty) {
 						isUnRev2 = 0;
 						break;
 					}
@@ -199,12 +199,12 @@ namespace YukaCore
 					unRevFlags[move] |= unReversible[i];
 					CheckFixed(move);
 
-					for(pointer = move - dirPos; board[pointer] != 3; pointer -= dirPos) {	// 番兵
+					for(pointer = move - dirPos; board[pointer] != pWall; pointer -= dirPos) {	// 番兵
 						unRevFlags[pointer] |= unReversible[i];
 						CheckFixed(pointer);
 					}
 
-					for(pointer = move + dirPos; board[pointer] != 3; pointer += dirPos) {	// 番兵
+					for(pointer = move + dirPos; board[pointer] != pWall; pointer += dirPos) {	// 番兵
 						unRevFlags[pointer] |= unReversible[i];
 						CheckFixed(pointer);
 					}
@@ -246,7 +246,7 @@ namespace YukaCore
 		}
 
 		private void ScanCorner(int corner, int scanDirection1, int scanDirection2) {
-			if(board[corner] == 0) {
+			if(board[corner] == pEmpty) {
 				return;
 			}
 

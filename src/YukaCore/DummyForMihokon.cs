@@ -37,8 +37,8 @@ namespace YukaCore
 			if(depth > 0) {
 				int spaceCount;
 
-				// -2^30 stands for "no legal move found yet".
-				value = -1073741824;
+				// -max_score_value stands for "no legal move found yet".
+				value = -max_score_value;
 
 				me = (DummyForMihokon)NewCopy();
 				spaceCount = me.SpaceCount;
@@ -60,7 +60,7 @@ namespace YukaCore
 				}
 
 				// 手が存在しなかったら。
-				if(value == -1073741824) {
+				if(value == -max_score_value) {
 					// パス出来るなら。
 					if(me.PassCount == 0) {
 						me.Pass();
@@ -119,7 +119,7 @@ namespace YukaCore
 		#region 評価関数
 
 		private int EvaluateACorner(int corner, int scanDirection1, int scanDirection2) {
-			if(board[corner] == 0) {
+			if(board[corner] == pEmpty) {
 				return EvaluateOpenCorner(corner, scanDirection1, scanDirection2) +
 					EvaluateOpenCorner(corner, scanDirection2, scanDirection1);
 			} else {
@@ -145,7 +145,7 @@ namespace YukaCore
 			pointer = corner + scanDirectionMajor;
 
 			// ９入篭もりの場合
-			if(board[pointer + scanDirectionMinor] != 0) {
+			if(board[pointer + scanDirectionMinor] != pEmpty) {
 				int score = -1;
 				if(board[pointer + scanDirectionMinor] != turn) {
 					return -score;
@@ -155,7 +155,7 @@ namespace YukaCore
 			}
 
 			byte color = board[pointer];
-			if(color != 0) {
+			if(color != pEmpty) {
 				if(color == turn) {
 					return -2;
 				} else {

@@ -31,10 +31,10 @@ namespace YukaCore
 			// ここから↓の処理は先に片方がパスしているかどうかをチェック
 			// 相手がNoSeatと言う事は終局状態
 			if(this.counts[turn] == 0)
-				return -1073741824;
+				return -max_score_value;
 			// 自分がNoSeatと言う事は終局状態
 			if(this.counts[Enemy] == 0)
-				return 1073741824;
+				return max_score_value;
 			// ここから↓の処理で、新しい評価関数を呼び出して、より正確な評価を行う
 			CountAccure();
 			int turn_pos_sco;
@@ -76,7 +76,7 @@ namespace YukaCore
 		}
 
 		private int EvaluateACorner(int corner, int scanDir1, int scanDir2) {
-			if(board[corner] == 0)
+			if(board[corner] == pEmpty)
 				return (EvaluateOpenCorner(corner, scanDir1, scanDir2)
 					+ EvaluateOpenCorner(corner, scanDir2, scanDir1));
 			else
@@ -94,7 +94,7 @@ namespace YukaCore
 			byte color = board[pointer];
 			byte cornerNear = board[pointer + scanDirectionMinor];
 			int returnScore = 0;
-			if(color != 0) {
+			if(color != pEmpty) {
 				returnScore = 1;
 				pointer += scanDirectionMajor;
 				// returnScore is the length of the run of color. A run that reaches the border
@@ -103,7 +103,7 @@ namespace YukaCore
 					pointer += scanDirectionMajor;
 					++returnScore;
 				}
-				if(board[pointer] == 3) {	// 番兵
+				if(board[pointer] == pWall) {	// 番兵
 					returnScore = 0;
 				}
 			}
@@ -121,7 +121,7 @@ namespace YukaCore
 
 			// With the diagonal square occupied, its owner gets -run * 2^24 - 2^23 + 2^15. A run
 			// of 2 gives -41910272.
-			if(cornerNear != 0) {
+			if(cornerNear != pEmpty) {
 				int rScore;
 				if(cornerNear != color) {
 					// そこで５個目まで置かれていて、７個目に斜めに置かれていた場合
@@ -154,12 +154,12 @@ namespace YukaCore
 				}
 				value = 0;
 				// value counts the empty squares after the run.
-				while(board[pointer] == 0) {
+				while(board[pointer] == pEmpty) {
 					++value;
 					pointer += scanDirectionMajor;
 				}
 				// The rest of the edge is empty up to the border, far corner included.
-				if(board[pointer] == 3) {	// 番兵
+				if(board[pointer] == pWall) {	// 番兵
 					switch(returnScore) {
 						case 1:
 						case 2:
@@ -176,7 +176,7 @@ namespace YukaCore
 								byte colorPlus5 = board[corner + scanDirectionMajor * 5 + scanDirectionMinor];
 								// 角から六個目に置かれている石の色
 								byte colorPlus6 = board[corner + scanDirectionMajor * 6 + scanDirectionMinor];
-								if(colorPlus6 != 0) {
+								if(colorPlus6 != pEmpty) {
 									if(colorPlus6 != color) {
 										if(Feasible(corner + scanDirectionMajor * 6, color, scanDirectionMinor - scanDirectionMajor) != false
 										&& Feasible(corner + scanDirectionMajor * 6, color, scanDirectionMinor) != true) {
@@ -189,7 +189,7 @@ namespace YukaCore
 									tmpvar = -16777216;
 									break;
 								} else {
-									if(colorPlus5 == 0) {
+									if(colorPlus5 == pEmpty) {
 										tmpvar = 65536;
 										break;
 									}

@@ -68,11 +68,11 @@ namespace YukaCore
 			// Only an empty corner whose X square and both edge neighbours share one colour
 			// scores. If that colour is to move, the -2^25 here becomes +2^25 after Evaluate
 			// subtracts it.
-			if(board[corner] != 0) {
+			if(board[corner] != pEmpty) {
 				return 0;
 			} else {
 				byte cornerKey = board[corner + scanDirection1 + scanDirection2];
-				if(cornerKey != 0) {
+				if(cornerKey != pEmpty) {
 					if(board[corner + scanDirection1] == cornerKey) {
 						if(board[corner + scanDirection2] == cornerKey) {
 							// cornerKey: 角にベタを用意できるコマ

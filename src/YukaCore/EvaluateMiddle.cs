@@ -30,7 +30,7 @@ namespace YukaCore
 		}
 
 		private int EvaluateACorner(int corner, int scanDirection1, int scanDirection2) {
-			if(board[corner] == 0) {
+			if(board[corner] == pEmpty) {
 				return EvaluateOpenCorner(corner, scanDirection1, scanDirection2) + EvaluateOpenCorner(corner, scanDirection2, scanDirection1);
 			} else {
 				return 0;
@@ -48,7 +48,7 @@ namespace YukaCore
 			byte color;
 
 			cornerNear = board[corner + scanDirectionMajor + scanDirectionMinor];
-			if(cornerNear != 0) {
+			if(cornerNear != pEmpty) {
 				int result2;
 				result2 = -0x0800000;
 				if(cornerNear != turn) {
@@ -59,13 +59,13 @@ namespace YukaCore
 			}
 			color = board[corner + scanDirectionMajor];
 			returnScore = 0;
-			if(color != 0) {
+			if(color != pEmpty) {
 				returnScore = 1;
 				for(pointer = corner + scanDirectionMajor * 2; board[pointer] == color; pointer += scanDirectionMajor) {
 					++returnScore;
 				}
 				// A run reaching the border fills the edge to the far corner and scores 0.
-				if(board[pointer] == 3) {
+				if(board[pointer] == pWall) {
 					return 0;
 				}
 			}
@@ -91,10 +91,10 @@ namespace YukaCore
 
 		public override int Evaluate() {
 			if(this.counts[turn] == 0) {
-				return -1073741824;
+				return -max_score_value;
 			}
 			if(this.counts[Enemy] == 0) {
-				return 1073741824;
+				return max_score_value;
 			}
 			this.CountAccure();
 			// There is no mobility term, and fewer own discs score higher: 3 fewer adds 3 << 16 =

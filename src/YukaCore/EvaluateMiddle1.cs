@@ -26,7 +26,7 @@ namespace YukaCore
 		}
 
 		private int EvaluateACorner(int corner, int scanDirection1, int scanDirection2) {
-			if(board[corner] == 0) {
+			if(board[corner] == pEmpty) {
 				return EvaluateOpenCorner(corner, scanDirection1, scanDirection2) + EvaluateOpenCorner(corner, scanDirection2, scanDirection1);
 			} else {
 				return 0;
@@ -40,7 +40,7 @@ namespace YukaCore
 			byte color;
 
 			cornerNear = board[corner + scanDirectionMajor + scanDirectionMinor];
-			if(cornerNear != 0) {
+			if(cornerNear != pEmpty) {
 				int result2;
 				result2 = -0x0800000;
 				if(cornerNear != turn) {
@@ -51,12 +51,12 @@ namespace YukaCore
 			}
 			color = board[corner + scanDirectionMajor];
 			returnScore = 0;
-			if(color != 0) {
+			if(color != pEmpty) {
 				returnScore = 1;
 				for(pointer = corner + scanDirectionMajor * 2; board[pointer] == color; pointer += scanDirectionMajor) {
 					++returnScore;
 				}
-				if(board[pointer] == 3) {
+				if(board[pointer] == pWall) {
 					return 0;
 				}
 			}
@@ -82,10 +82,10 @@ namespace YukaCore
 		public override int Evaluate() {
 			// Returns ±2^30 when a side has no discs left.
 			if(counts[turn] == 0) {
-				return -1073741824;
+				return -max_score_value;
 			}
 			if(counts[Enemy] == 0) {
-				return 1073741824;
+				return max_score_value;
 			}
 			CountAccure();
 			int turn_pos_sco;

@@ -27,10 +27,10 @@ namespace YukaCore
 
 		public override int Evaluate() {
 			if(counts[turn] == 0) {
-				return -1073741824;
+				return -max_score_value;
 			}
 			if(counts[Enemy] == 0) {
-				return 1073741824;
+				return max_score_value;
 			}
 			CountAccure();
 
@@ -71,7 +71,7 @@ namespace YukaCore
 		}
 
 		private int EvaluateACorner(int corner, int scanDir1, int scanDir2) {
-			if(board[corner] == 0) {
+			if(board[corner] == pEmpty) {
 				return EvaluateOpenCorner(corner, scanDir1, scanDir2) +
 					EvaluateOpenCorner(corner, scanDir2, scanDir1);
 			} else {
@@ -94,7 +94,7 @@ namespace YukaCore
 			cornerNear = board[pointer + scanDirectionMinor];
 
 			int returnScore = 0;
-			if(color != 0) {
+			if(color != pEmpty) {
 				returnScore = 1;
 				pointer += scanDirectionMajor;
 				while(board[pointer] == color) {
@@ -102,7 +102,7 @@ namespace YukaCore
 					++returnScore;
 				}
 				// A run reaching the border fills the edge to the far corner and scores nothing.
-				if(board[pointer] == 3) {
+				if(board[pointer] == pWall) {
 					returnScore = 0;
 				}
 			}
@@ -116,7 +116,7 @@ namespace YukaCore
 					return (-returnScore << 24);
 			}
 
-			if(cornerNear != 0) {
+			if(cornerNear != pEmpty) {
 				int rScore;
 				if(cornerNear != color) {
 					// そこで５個目まで置かれていて、７個目に斜めに置かれていた場合
@@ -152,12 +152,12 @@ namespace YukaCore
 			}
 			int value = 0;
 			// value counts the empties after the run; the loop stops at a disc or at the border.
-			while(board[pointer] == 0)	// Reverseを参考に
+			while(board[pointer] == pEmpty)	// Reverseを参考に
 			{
 				++value;
 				pointer += scanDirectionMajor;
 			}
-			if(board[pointer] == 3)	// 番兵
+			if(board[pointer] == pWall)	// 番兵
 			{
 				int tmpvar;
 				// Only empty squares follow the run up to the border, far corner included.
@@ -175,7 +175,7 @@ namespace YukaCore
 							// ６個目にだけ置かれている特異点は考慮しない
 							byte colorPlus5 = board[corner + scanDirectionMajor * 5 + scanDirectionMinor];	// 角から五個目に置かれている石の色
 							byte colorPlus6 = board[corner + scanDirectionMajor * 6 + scanDirectionMinor];	// 角から六個目に置かれている石の色
-							if(colorPlus6 != 0) {
+							if(colorPlus6 != pEmpty) {
 								if(colorPlus6 != color) {
 									if(Feasible(corner + scanDirectionMajor * 6, color, scanDirectionMinor - scanDirectionMajor) != false
 										&& Feasible(corner + scanDirectionMajor * 6, color, scanDirectionMinor) != true) {
@@ -188,7 +188,7 @@ namespace YukaCore
 								tmpvar = -16777216;
 								break;
 							}
-							if(colorPlus5 == 0) {
+							if(colorPlus5 == pEmpty) {
 								tmpvar = 65536;
 								break;
 							}

@@ -104,7 +104,7 @@ namespace YukaCore {
         private int EvaluateACorner(int corner, int scanDir1, int scanDir2) {
 
         	// Only an empty corner is scored, along both edges that meet it.
-        	if (board[corner] == 0) {
+        	if (board[corner] == pEmpty) {
         		return EvaluateOpenCorner(corner, scanDir1, scanDir2) +
         			EvaluateOpenCorner(corner, scanDir2, scanDir1);
         	}

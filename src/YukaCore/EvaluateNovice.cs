@@ -48,7 +48,7 @@ namespace YukaCore {
 
 		private int EvaluateACorner(int corner, int scanDirection1, int scanDirection2) {
 
-        	if (board[corner] == 0) {
+        	if (board[corner] == pEmpty) {
         		return EvaluateOpenCorner(corner, scanDirection1, scanDirection2) +
         			EvaluateOpenCorner(corner, scanDirection2, scanDirection1);
         	}
