@@ -132,7 +132,7 @@ namespace WinYukaSharp
                     switch (this.Board(col, row))
                     {
                         case 0:
-                            if (drawFeasibles && this.Feasible((int)GameContext.Move(col, row)))
+                            if (drawFeasibles && this.Feasible(GameContext.Move(col, row)))
                             {
                                 if (showAssist && assistMoves[GameContext.Move(col, row)])
                                     ShowLocation(col, row);
@@ -179,7 +179,7 @@ namespace WinYukaSharp
                     // Feasible marks are left off while animating, so they never show alongside a
                     // move in progress.
                     DrawToBuffer(false, false);
-                    PutDisc(this.turn * 2, GameContext.Row(this.move), GameContext.Col((move)));
+                    PutDisc(this.turn * 2, GameContext.Row(this.move), GameContext.Col(this.move));
                     DrawBoard();
                     state = AnimationState.Motion1;
                     break;

@@ -178,8 +178,8 @@ namespace YukaCore
 								byte colorPlus6 = board[corner + scanDirectionMajor * 6 + scanDirectionMinor];
 								if(colorPlus6 != pEmpty) {
 									if(colorPlus6 != color) {
-										if(Feasible(corner + scanDirectionMajor * 6, color, scanDirectionMinor - scanDirectionMajor) != false
-										&& Feasible(corner + scanDirectionMajor * 6, color, scanDirectionMinor) != true) {
+										if(Feasible(corner + scanDirectionMajor * 6, color, scanDirectionMinor - scanDirectionMajor)
+										&& !Feasible(corner + scanDirectionMajor * 6, color, scanDirectionMinor)) {
 											tmpvar = 16777216;
 											break;
 										}
@@ -199,7 +199,7 @@ namespace YukaCore
 										break;
 									}
 									{
-										if(Feasible(corner + scanDirectionMajor * 6, color, scanDirectionMinor - scanDirectionMajor) != false) {
+										if(Feasible(corner + scanDirectionMajor * 6, color, scanDirectionMinor - scanDirectionMajor)) {
 											tmpvar = 16777216;
 											break;
 										}

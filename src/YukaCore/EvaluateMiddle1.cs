@@ -73,9 +73,7 @@ namespace YukaCore
 			if(color != turn) {
 				result = -result;
 			}
-			int tmp;
-			tmp = result << 23;
-			return tmp;
+			return result << 23;
 		}
 
 

@@ -177,8 +177,8 @@ namespace YukaCore
 							byte colorPlus6 = board[corner + scanDirectionMajor * 6 + scanDirectionMinor];	// 角から六個目に置かれている石の色
 							if(colorPlus6 != pEmpty) {
 								if(colorPlus6 != color) {
-									if(Feasible(corner + scanDirectionMajor * 6, color, scanDirectionMinor - scanDirectionMajor) != false
-										&& Feasible(corner + scanDirectionMajor * 6, color, scanDirectionMinor) != true) {
+									if(Feasible(corner + scanDirectionMajor * 6, color, scanDirectionMinor - scanDirectionMajor)
+										&& !Feasible(corner + scanDirectionMajor * 6, color, scanDirectionMinor)) {
 										tmpvar = 16777216;
 										break;
 									}
@@ -197,7 +197,7 @@ namespace YukaCore
 								tmpvar = -16646144;
 								break;
 							}
-							if(Feasible(corner + scanDirectionMajor * 6, color, scanDirectionMinor - scanDirectionMajor) != false) {
+							if(Feasible(corner + scanDirectionMajor * 6, color, scanDirectionMinor - scanDirectionMajor)) {
 								tmpvar = 16777216;
 								break;
 							}

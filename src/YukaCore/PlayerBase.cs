@@ -183,7 +183,7 @@ namespace YukaCore {
 			// index
 			int index = randomFlag? rand.Next(size): 0;
 
-			int move = (int) best_moves[index];
+			int move = best_moves[index];
 
 			commonMessage = Name + "：";
 			analyzedString = commonMessage;
