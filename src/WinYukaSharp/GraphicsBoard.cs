@@ -127,29 +127,29 @@ namespace WinYukaSharp
 
         public void DrawToBuffer(bool drawFeasibles, bool showAssist)
         {
-            for (byte row = 0; row < 8; row++)
-                for (byte col = 0; col < 8; col++)
-                    switch (this.Board(col, row))
+            for (byte col = 0; col < 8; col++)
+                for (byte row = 0; row < 8; row++)
+                    switch (this.Board(row, col))
                     {
                         case 0:
-                            if (drawFeasibles && this.Feasible(GameContext.Move(col, row)))
+                            if (drawFeasibles && this.Feasible(GameContext.Move(row, col)))
                             {
-                                if (showAssist && assistMoves[GameContext.Move(col, row)])
-                                    ShowLocation(col, row);
+                                if (showAssist && assistMoves[GameContext.Move(row, col)])
+                                    ShowLocation(row, col);
                                 else
-                                    PutDisc(1, col, row);
+                                    PutDisc(1, row, col);
                             }
                             else
-                                PutDisc(0, col, row);
+                                PutDisc(0, row, col);
                             break;
                         case 1:
                         case 2:
                             // Fixed discs use the teal tiles. For example, board value 2 gives
                             // image 4, or 5 when fixed.
-                            if (this.IsFixed(GameContext.Move(col, row)))
-                                PutDisc(this.Board(col, row) * 2 + 1, col, row);
+                            if (this.IsFixed(GameContext.Move(row, col)))
+                                PutDisc(this.Board(row, col) * 2 + 1, row, col);
                             else
-                                PutDisc(this.Board(col, row) * 2, col, row);
+                                PutDisc(this.Board(row, col) * 2, row, col);
                             break;
                         default:
                             Debug.Assert(false, panic);

@@ -233,8 +233,8 @@ namespace WinYukaSharp {
 
             // The history for the current empty-square count gives the next move. If the position
             // needs a pass first, the pass is played and current advances twice in this step.
-            int unit = advancedGC.GetHistory(graphicsGC.SpaceCount);
-            graphicsGC.Reverse(unit);
+            int move = advancedGC.GetHistory(graphicsGC.SpaceCount);
+            graphicsGC.Reverse(move);
             current = current.Next;
         }
 
@@ -270,8 +270,8 @@ namespace WinYukaSharp {
             MouseEventArgs me = (MouseEventArgs)e;
             // Cells are 64 pixels wide and 56 high, and Move takes the row first. For example, a
             // click at (130, 120) gives column 2, row 2.
-            int unit = me.Location.X / GraphicsBoard.pixMapSizeH;
-            int posn = GameContext.Move(me.Location.Y / GraphicsBoard.pixMapSizeV, unit);
+            int col = me.Location.X / GraphicsBoard.pixMapSizeH;
+            int posn = GameContext.Move(me.Location.Y / GraphicsBoard.pixMapSizeV, col);
             
             if (graphicsGC.Feasible(posn)) {
                 // Clicks are taken only while a human is asked to move, and no search runs then.
