@@ -222,26 +222,26 @@ namespace YukaCore
 		/// <param name="scanDirection2"></param>
 		private void ScanFixedDiscs(int corner, int scanDirection1, int scanDirection2) {
 			byte color;
-			int extialcount;
+			int rowLimit;
 
 			color = board[corner];
 			// Each row along scanDirection2 marks at most one cell fewer than the row before. The
 			// first row marks at most 7; a row that marked 5 allows at most 4 next, and a row
 			// marking none stops all later rows.
-			extialcount = 8;
+			rowLimit = 8;
 
 			int pointer;
 			for(pointer = corner; board[pointer] == color; pointer += scanDirection2) {
 				int n;
 				n = 0;
 				for(int pointer2 = pointer; board[pointer2] == color; pointer2 += scanDirection1) {
-					if(--extialcount <= 0) {
+					if(--rowLimit <= 0) {
 						break;
 					}
 					++n;
 					unRevFlags[pointer2] = 15;
 				}
-				extialcount = n;
+				rowLimit = n;
 			}
 		}
 

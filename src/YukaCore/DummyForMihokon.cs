@@ -86,13 +86,13 @@ namespace YukaCore
 		/// Depth drops here and again in MihokonMax; this method never checks it.
 		/// </summary>
 		public int MihokonEnemyTurn(int depth, LeafCounter lc) {
-			int minscore;	// 一番良さそうな手を探すために暫定的な最大値
+			int maxScore;	// 一番良さそうな手を探すために暫定的な最大値
 			int score;		// その手の評価値
 
 			int bestMove;
 			int spaceCount;
 
-			minscore = -64;
+			maxScore = -64;
 			bestMove = 0;
 
 			spaceCount = SpaceCount;
@@ -101,8 +101,8 @@ namespace YukaCore
 				int spacePlace = SpaceTable(i);
 				// Strict comparison, so among equal flip counts the first square wins.
 				score = CountReverse(spacePlace);
-				if(score > minscore) {
-					minscore = score;
+				if(score > maxScore) {
+					maxScore = score;
 					bestMove = spacePlace;
 				}
 			}

@@ -88,23 +88,22 @@ namespace YukaCore
 		/// </summary>
 		private int EvaluateOpenCorner(int corner, int scanDirectionMajor, int scanDirectionMinor) {
 
-			int pointer, value; // スキャン用
+			int pointer, emptyCount; // スキャン用
 
 			pointer = corner + scanDirectionMajor;
 			byte color = board[pointer];
 			byte cornerNear = board[pointer + scanDirectionMinor];
-			int returnScore = 0;
+			int runLength = 0;
 			if(color != pEmpty) {
-				returnScore = 1;
+				runLength = 1;
 				pointer += scanDirectionMajor;
-				// returnScore is the length of the run of color. A run that reaches the border
-				// covers the rest of the edge and scores 0.
+				// A run of color that reaches the border covers the rest of the edge and scores 0.
 				while(board[pointer] == color) {
 					pointer += scanDirectionMajor;
-					++returnScore;
+					++runLength;
 				}
 				if(board[pointer] == pWall) {	// 番兵
-					returnScore = 0;
+					runLength = 0;
 				}
 			}
 
@@ -113,9 +112,9 @@ namespace YukaCore
 			if((board[pointer] == GameContext.EnemyOf(color)) &&
 				(turn == GameContext.EnemyOf(color))) {
 				if(color != turn) {
-					return returnScore << 24;
+					return runLength << 24;
 				} else {
-					return -returnScore << 24;
+					return -runLength << 24;
 				}
 			}
 
@@ -125,49 +124,48 @@ namespace YukaCore
 				int rScore;
 				if(cornerNear != color) {
 					// そこで５個目まで置かれていて、７個目に斜めに置かれていた場合
-					if(returnScore == 6 && board[pointer - scanDirectionMajor + scanDirectionMinor] == cornerNear) {
-						returnScore = 3;
+					if(runLength == 6 && board[pointer - scanDirectionMajor + scanDirectionMinor] == cornerNear) {
+						runLength = 3;
 					}
-					rScore = -returnScore * 16777216 - 8388608 + 32768;
+					rScore = -runLength * 16777216 - 8388608 + 32768;
 					if(cornerNear != turn) {
 						return -rScore;
 					}
 					return rScore;
 				}
-				rScore = (-returnScore * 16777216) - 8388608 + 32768;
+				rScore = (-runLength * 16777216) - 8388608 + 32768;
 				if(cornerNear != turn) {
 					return -rScore;
 				}
 				return rScore;
 			} else {
-				if(returnScore == 0) {
+				if(runLength == 0) {
 					return 0;
 				}
-				int tmpvar;
+				int score;
 				// A run of six ends on the far corner square and scores ±2^24.
-				if(returnScore == 6) {
-					tmpvar = 16777216;
+				if(runLength == 6) {
+					score = 16777216;
 					if(color != turn) {
-						return -tmpvar;
+						return -score;
 					}
-					return tmpvar;
+					return score;
 				}
-				value = 0;
-				// value counts the empty squares after the run.
+				emptyCount = 0;
 				while(board[pointer] == pEmpty) {
-					++value;
+					++emptyCount;
 					pointer += scanDirectionMajor;
 				}
 				// The rest of the edge is empty up to the border, far corner included.
 				if(board[pointer] == pWall) {	// 番兵
-					switch(returnScore) {
+					switch(runLength) {
 						case 1:
 						case 2:
-							tmpvar = -16777216;
+							score = -16777216;
 							break;
 						case 3:
 						case 4:
-							tmpvar = 0;
+							score = 0;
 							break;
 						case 5: {
 								// 角から五個が連続して置かれている場合、および、角から六個目までべたがあり、七個目が相手色の場合
@@ -180,66 +178,66 @@ namespace YukaCore
 									if(colorPlus6 != color) {
 										if(Feasible(corner + scanDirectionMajor * 6, color, scanDirectionMinor - scanDirectionMajor)
 										&& !Feasible(corner + scanDirectionMajor * 6, color, scanDirectionMinor)) {
-											tmpvar = 16777216;
+											score = 16777216;
 											break;
 										}
-										tmpvar = -16777216;
+										score = -16777216;
 										break;
 									}
-									tmpvar = -16777216;
+									score = -16777216;
 									break;
 								} else {
 									if(colorPlus5 == pEmpty) {
-										tmpvar = 65536;
+										score = 65536;
 										break;
 									}
 									if(colorPlus5 == color) {
 										// -16646144 is -2^24 + 2^17.
-										tmpvar = -16646144;
+										score = -16646144;
 										break;
 									}
 									{
 										if(Feasible(corner + scanDirectionMajor * 6, color, scanDirectionMinor - scanDirectionMajor)) {
-											tmpvar = 16777216;
+											score = 16777216;
 											break;
 										}
-										tmpvar = 65536;
+										score = 65536;
 									}
 									break;
 								}
 							}
 						default:
-							tmpvar = 0;
+							score = 0;
 							break;
 					}
 				} else {
 					if(board[pointer] == color) {
-						// The run, then a gap of value empties, then the same colour again.
-						switch(value) {
+						// The run, then a gap of emptyCount empties, then the same colour again.
+						switch(emptyCount) {
 							case 1:
 							case 3:
 							case 5:
-								tmpvar = -returnScore << 24;
+								score = -runLength << 24;
 								break;
 							case 2:
-								tmpvar = 65536;
+								score = 65536;
 								break;
 							default:
-								tmpvar = -16777216;
+								score = -16777216;
 								break;
 						}
 					} else {
-						// A value of 0 means the opposite colour touches the run while it is not
-						// that colour's move.
-						switch(value) {
+						// An emptyCount of 0 means the opposite colour touches the run while it
+						// is not that colour's move.
+						switch(emptyCount) {
 							case 0:
-								tmpvar = 0;
+								score = 0;
 								break;
 							case 1:
-								tmpvar = -16777216;		// Ｘのわきはあけてはいけない基本原則にのっとる
+								score = -16777216;		// Ｘのわきはあけてはいけない基本原則にのっとる
 								break;
 							default:
-								tmpvar = (-returnScore - 1) << 24;	// 偶数の価値を加える
+								score = (-runLength - 1) << 24;	// 偶数の価値を加える
 								break;
 						}
 					}
@@ -247,9 +245,9 @@ namespace YukaCore
 				// Every case above is scored from color's side, and the sign flips when color is
 				// not to move.
 				if(color != turn) {
-					return -tmpvar;
+					return -score;
 				}
-				return tmpvar;
+				return score;
 			}
 		}
 		#endregion

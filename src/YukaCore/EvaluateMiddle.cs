@@ -42,7 +42,7 @@ namespace YukaCore
 		/// move, and ends the edge check.
 		/// </summary>
 		private int EvaluateOpenCorner(int corner, int scanDirectionMajor, int scanDirectionMinor) {
-			int returnScore;
+			int runLength;
 			int pointer;
 			byte cornerNear;
 			byte color;
@@ -58,24 +58,24 @@ namespace YukaCore
 				}
 			}
 			color = board[corner + scanDirectionMajor];
-			returnScore = 0;
+			runLength = 0;
 			if(color != pEmpty) {
-				returnScore = 1;
+				runLength = 1;
 				for(pointer = corner + scanDirectionMajor * 2; board[pointer] == color; pointer += scanDirectionMajor) {
-					++returnScore;
+					++runLength;
 				}
 				// A run reaching the border fills the edge to the far corner and scores 0.
 				if(board[pointer] == pWall) {
 					return 0;
 				}
 			}
-			if(returnScore == 0) {
+			if(runLength == 0) {
 				return 0;
 			}
 			int result;
 			// A run of six gives +2^23 to its owner and shorter runs give -2^24. The sign flips
 			// when color is not to move.
-			if(returnScore == 6) {
+			if(runLength == 6) {
 				result = +1;
 			} else {
 				result = -2;

@@ -34,7 +34,7 @@ namespace YukaCore
 		}
 
 		private int EvaluateOpenCorner(int corner, int scanDirectionMajor, int scanDirectionMinor) {
-			int returnScore;
+			int runLength;
 			int pointer;
 			byte cornerNear;
 			byte color;
@@ -50,22 +50,22 @@ namespace YukaCore
 				}
 			}
 			color = board[corner + scanDirectionMajor];
-			returnScore = 0;
+			runLength = 0;
 			if(color != pEmpty) {
-				returnScore = 1;
+				runLength = 1;
 				for(pointer = corner + scanDirectionMajor * 2; board[pointer] == color; pointer += scanDirectionMajor) {
-					++returnScore;
+					++runLength;
 				}
 				if(board[pointer] == pWall) {
 					return 0;
 				}
 			}
-			if(returnScore == 0) {
+			if(runLength == 0) {
 				return 0;
 			}
 			int result;
 			// Six in a row gives +2^23 and shorter runs give -2^24, both from color's side.
-			if(returnScore == 6) {
+			if(runLength == 6) {
 				result = +1;
 			} else {
 				result = -2;

@@ -93,17 +93,17 @@ namespace YukaCore
 			color = board[pointer];
 			cornerNear = board[pointer + scanDirectionMinor];
 
-			int returnScore = 0;
+			int runLength = 0;
 			if(color != pEmpty) {
-				returnScore = 1;
+				runLength = 1;
 				pointer += scanDirectionMajor;
 				while(board[pointer] == color) {
 					pointer += scanDirectionMajor;
-					++returnScore;
+					++runLength;
 				}
 				// A run reaching the border fills the edge to the far corner and scores nothing.
 				if(board[pointer] == pWall) {
-					returnScore = 0;
+					runLength = 0;
 				}
 			}
 
@@ -111,64 +111,64 @@ namespace YukaCore
 			// the run.
 			if(board[pointer] == GameContext.EnemyOf( color ) && turn == GameContext.EnemyOf( color )) {
 				if(color != turn)
-					return (returnScore << 24);
+					return (runLength << 24);
 				else
-					return (-returnScore << 24);
+					return (-runLength << 24);
 			}
 
 			if(cornerNear != pEmpty) {
 				int rScore;
 				if(cornerNear != color) {
 					// そこで５個目まで置かれていて、７個目に斜めに置かれていた場合
-					if(returnScore == 6 && board[pointer - scanDirectionMajor + scanDirectionMinor] == cornerNear) {
+					if(runLength == 6 && board[pointer - scanDirectionMajor + scanDirectionMinor] == cornerNear) {
 						// Six in a row whose last disc sits beside a square of cornerNear's colour
 						// is scored as a run of three.
-						returnScore = 3;
+						runLength = 3;
 					}
 					// A run of 1 gives -16777216 - 8388608 + 32768 = -25133056 for the owner of
 					// the X square.
-					rScore = -(returnScore ) * 16777216 - 8388608 + 32768;
+					rScore = -runLength * 16777216 - 8388608 + 32768;
 					if(cornerNear != turn) {
 						return -rScore;
 					}
 					return rScore;
 				}
-				rScore = -returnScore* 16777216 - 8388608 + 32768;
+				rScore = -runLength * 16777216 - 8388608 + 32768;
 				if(cornerNear != turn) {
 					return -rScore;
 				}
 				return rScore;
 			}
-			if(returnScore == 0) {
+			if(runLength == 0) {
 				return 0;
 			}
 			// Six in a row ends on the far corner square and is worth ±2^24.
-			if(returnScore == 6) {
-				int tmpvar = 16777216;
+			if(runLength == 6) {
+				int score = 16777216;
 				if(color != turn) {
-					tmpvar = -tmpvar;
+					score = -score;
 				}
-				return tmpvar;
+				return score;
 			}
-			int value = 0;
-			// value counts the empties after the run; the loop stops at a disc or at the border.
+			int emptyCount = 0;
+			// Counts the empties after the run; the loop stops at a disc or at the border.
 			while(board[pointer] == pEmpty)	// Reverseを参考に
 			{
-				++value;
+				++emptyCount;
 				pointer += scanDirectionMajor;
 			}
 			if(board[pointer] == pWall)	// 番兵
 			{
-				int tmpvar;
+				int score;
 				// Only empty squares follow the run up to the border, far corner included.
-				switch(returnScore) {
+				switch(runLength) {
 					case 1:
 					case 2:	// ロスが確実に決まっているのでむしろ遠慮しない
-						tmpvar = -16777216;
+						score = -16777216;
 						break;
 					case 3:
 					case 4:
-						tmpvar = 0;
+						score = 0;
 						break;
 					case 5: {
 							// 角から五個が連続して置かれている場合、および、角から六個目までべたがあり、七個目が相手色の場合
@@ -179,81 +179,81 @@ namespace YukaCore
 								if(colorPlus6 != color) {
 									if(Feasible(corner + scanDirectionMajor * 6, color, scanDirectionMinor - scanDirectionMajor)
 										&& !Feasible(corner + scanDirectionMajor * 6, color, scanDirectionMinor)) {
-										tmpvar = 16777216;
+										score = 16777216;
 										break;
 									}
-									tmpvar = -16777216;
+									score = -16777216;
 									break;
 								}
-								tmpvar = -16777216;
+								score = -16777216;
 								break;
 							}
 							if(colorPlus5 == pEmpty) {
-								tmpvar = 65536;
+								score = 65536;
 								break;
 							}
 							if(colorPlus5 == color) {
 								// -16646144 is -2^24 + 2^17.
-								tmpvar = -16646144;
+								score = -16646144;
 								break;
 							}
 							if(Feasible(corner + scanDirectionMajor * 6, color, scanDirectionMinor - scanDirectionMajor)) {
-								tmpvar = 16777216;
+								score = 16777216;
 								break;
 							}
-							tmpvar = 65536;
+							score = 65536;
 						}
 						break;
 					default:
-						tmpvar = 0;
+						score = 0;
 						break;
 				}
 				if(color != turn) {
-					return -tmpvar;
+					return -score;
 				}
-				return tmpvar;
+				return score;
 			}
-			// A gap of value empties, then the same colour. Odd gaps cost the run length << 24,
+			// A gap of emptyCount empties, then the same colour. Odd gaps cost the run length << 24,
 			// and a gap of 2 gains 65536.
 			if(board[pointer] == color) {
-				int tmpvar;
-				switch(value) {
+				int score;
+				switch(emptyCount) {
 					case 1:
 					case 3:
 					case 5:
-						tmpvar = -returnScore << 24;
+						score = -runLength << 24;
 						break;
 					case 2:
-						tmpvar = 65536;
+						score = 65536;
 						break;
 					default:
-						tmpvar = -16777216;
+						score = -16777216;
 						break;
 				}
 				if(color != turn) {
-					return -tmpvar;
+					return -score;
 				}
-				return tmpvar;
+				return score;
 			}
-			int tmpvar2;
+			int score2;
 			// The opposite colour comes after the gap. A gap of 1 costs 2^24, and longer gaps cost
 			// (run + 1) << 24.
-			switch(value) {
+			switch(emptyCount) {
 				case 0:
-					tmpvar2 = 0;
+					score2 = 0;
 					break;
 				case 1:
-					tmpvar2 = -16777216;		// Ｘのわきはあけてはいけない基本原則にのっとる
+					score2 = -16777216;		// Ｘのわきはあけてはいけない基本原則にのっとる
 					break;
 				default:
-					tmpvar2 = -returnScore - 1 << 24;	// 偶数の価値を加える
+					score2 = -runLength - 1 << 24;	// 偶数の価値を加える
 					break;
 			}
 			// Scored from color's side, and flipped when color is not to move.
 			if(color != turn) {
-				return -tmpvar2;
+				return -score2;
 			}
-			return tmpvar2;
+			return score2;
 		}
 		#endregion
 	}

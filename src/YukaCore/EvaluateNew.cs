@@ -119,30 +119,30 @@ namespace YukaCore {
         /// </summary>
         private int EvaluateOpenCorner(int corner, int scanDirectionMajor, int scanDirectionMinor) {
 
-			int corner0 = corner + scanDirectionMajor;
-			byte o = board[corner0];
-			byte oo = board[corner0 + scanDirectionMinor];
+			int pointer = corner + scanDirectionMajor;
+			byte o = board[pointer];
+			byte oo = board[pointer + scanDirectionMinor];
 
 			int count = 0;
 
 			// 石数をカウントする
 			if (o != pEmpty) {
 				count = 1;
-				corner0 += scanDirectionMajor;
-				while (board[corner0] == o) {
+				pointer += scanDirectionMajor;
+				while (board[pointer] == o) {
 					count++;
-					corner0 += scanDirectionMajor;
+					pointer += scanDirectionMajor;
 				}
 
 				// 壁まで続いている場合
-				if (board[corner0] == pWall) {
+				if (board[pointer] == pWall) {
 					count = 0;
 				}
 			}
 
 			// 相手が手番で、
 			// 他方の石が存在し、これから置く石と同じでない場合
-			if (board[corner0] == GameContext.EnemyOf(o) && turn == GameContext.EnemyOf(o)) {
+			if (board[pointer] == GameContext.EnemyOf(o) && turn == GameContext.EnemyOf(o)) {
 				if (o != turn) {
 					return count << 24;
 				}
@@ -160,7 +160,7 @@ namespace YukaCore {
 				if (oo != o) {
 
 					// 左右から挟まれる場合の考慮
-					if (count == 6 && board[corner0 - scanDirectionMajor +
+					if (count == 6 && board[pointer - scanDirectionMajor +
 						scanDirectionMinor] == oo) {
 						count = 3;
 					}
@@ -204,12 +204,12 @@ namespace YukaCore {
 			// step counts the empty squares after the run; the wall ends the loop.
 			int step;
 			step = 0;
-			while (board[corner0] == pEmpty) {
+			while (board[pointer] == pEmpty) {
 				step++;
-				corner0 += scanDirectionMajor;
+				pointer += scanDirectionMajor;
 			}
 
-			if (board[corner0] == pWall) {
+			if (board[pointer] == pWall) {
 
 				switch (count) {
 				case 1:
@@ -263,7 +263,7 @@ namespace YukaCore {
 					break;
 				}
 			}
-			else if (board[corner0] == o) {
+			else if (board[pointer] == o) {
 
 				switch (step) {
 				case 1:

@@ -73,8 +73,8 @@ namespace YukaCore {
 		private int EvaluateOpenCorner(int corner, int scanDirectionMajor,
 			int scanDirectionMinor) {
 
-			int corner0 = corner + scanDirectionMajor;
-			byte oo = board[corner0 + scanDirectionMinor];
+			int pointer = corner + scanDirectionMajor;
+			byte oo = board[pointer + scanDirectionMinor];
 
 			// oo が石の場合にすぐに判定してしまう方が効果的
 			if (oo != pEmpty) {
@@ -87,19 +87,19 @@ namespace YukaCore {
 				return score;
 			}
 
-			byte o = board[corner0];
+			byte o = board[pointer];
 			int count = 0;
 
 			if (o != pEmpty) {
 				count = 1;
-				corner0 += scanDirectionMajor;
-				while (board[corner0] == o) {
+				pointer += scanDirectionMajor;
+				while (board[pointer] == o) {
 					count++;
-					corner0 += scanDirectionMajor;
+					pointer += scanDirectionMajor;
 				}
 
 				// A run reaching the wall scores 0.
-				if (board[corner0] == pWall) {
+				if (board[pointer] == pWall) {
 					return 0;
 				}
 			}

@@ -70,8 +70,8 @@ namespace YukaCore {
 		private int EvaluateOpenCorner(int corner, int scanDirectionMajor,
 			int scanDirectionMinor) {
 
-			int corner0 = corner + scanDirectionMajor;
-			byte oo = board[corner0 + scanDirectionMinor];
+			int pointer = corner + scanDirectionMajor;
+			byte oo = board[pointer + scanDirectionMinor];
 
 			// An occupied diagonal costs its owner 0x800000 before the edge run is looked at.
 			if (oo != pEmpty) {
@@ -84,18 +84,18 @@ namespace YukaCore {
 				return score;
 			}
 			
-			byte o = board[corner0];
+			byte o = board[pointer];
 			int count = 0;
 
 			if (o != pEmpty) {
 				count = 1;
-				corner0 += scanDirectionMajor;
-				while(board[corner0] == o) {
+				pointer += scanDirectionMajor;
+				while(board[pointer] == o) {
 					count++;
-					corner0 += scanDirectionMajor;
+					pointer += scanDirectionMajor;
 				}
 			
-				if (board[corner0] == pWall) {
+				if (board[pointer] == pWall) {
 					return 0;
 				}
 			}
